@@ -1,0 +1,14 @@
+using System;
+
+namespace LanvoNex
+{
+    interface IOBCustomer
+    {
+        String Name
+        {
+            get;
+            set;
+        }
+
+    }
+}
