@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace LanvoNex
 {
-    class OBCustomer
+    class OBCustomer : IOBCustomer
     {
         private string mKitSerial;
         #region Bike ID
