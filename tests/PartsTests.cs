@@ -12,10 +12,9 @@ namespace LanvoNex.Tests
             OBPacketParser parser = new OBPacketParser(36);
             parser.parsePacket(Packets.build(Packets.counts));
 
-            double[] expected = { 2.5, 30, 40, -12.3, 25, 30, 5, 1.5, 80, 1500, 512, 102, 3 };
-            for (int i = 0; i < expected.Length; i++)
+            for (int i = 0; i < Packets.shown.Length; i++)
             {
-                Assert.Equal(expected[i], parser.mData[i].Val, 4);
+                Assert.Equal(double.Parse(Packets.shown[i]), parser.mData[i].Val, 4);
             }
             Assert.Equal(-123, parser.mData[(int)sensorIndex.motorTempCounts].rawValue);
             Assert.Equal(40000, parser.mData[(int)sensorIndex.batteryVoltsCounts].rawValue);

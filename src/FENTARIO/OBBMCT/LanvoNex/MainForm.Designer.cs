@@ -37,8 +37,6 @@ namespace LanvoNex
             this.colValue = new System.Windows.Forms.ColumnHeader();
             this.colUnits = new System.Windows.Forms.ColumnHeader();
             this.lblAh = new System.Windows.Forms.Label();
-            this.lblChgAh = new System.Windows.Forms.Label();
-            this.lblTime = new System.Windows.Forms.Label();
             this.btnReset = new System.Windows.Forms.Button();
             this.pgCustomer = new System.Windows.Forms.PropertyGrid();
             this.btnLog = new System.Windows.Forms.Button();
@@ -106,34 +104,16 @@ namespace LanvoNex
             this.lblAh.AutoSize = true;
             this.lblAh.Location = new System.Drawing.Point(12, 312);
             this.lblAh.Name = "lblAh";
-            this.lblAh.Size = new System.Drawing.Size(23, 13);
+            this.lblAh.Size = new System.Drawing.Size(60, 39);
             this.lblAh.TabIndex = 4;
-            this.lblAh.Text = "Ah:";
-            // 
-            // lblChgAh
-            // 
-            this.lblChgAh.AutoSize = true;
-            this.lblChgAh.Location = new System.Drawing.Point(12, 332);
-            this.lblChgAh.Name = "lblChgAh";
-            this.lblChgAh.Size = new System.Drawing.Size(60, 13);
-            this.lblChgAh.TabIndex = 5;
-            this.lblChgAh.Text = "Charge Ah:";
-            // 
-            // lblTime
-            // 
-            this.lblTime.AutoSize = true;
-            this.lblTime.Location = new System.Drawing.Point(12, 352);
-            this.lblTime.Name = "lblTime";
-            this.lblTime.Size = new System.Drawing.Size(33, 13);
-            this.lblTime.TabIndex = 6;
-            this.lblTime.Text = "Time:";
+            this.lblAh.Text = "Ah:\r\nCharge Ah:\r\nTime:";
             // 
             // btnReset
             // 
             this.btnReset.Location = new System.Drawing.Point(237, 327);
             this.btnReset.Name = "btnReset";
             this.btnReset.Size = new System.Drawing.Size(75, 23);
-            this.btnReset.TabIndex = 7;
+            this.btnReset.TabIndex = 5;
             this.btnReset.Text = "Reset";
             this.btnReset.UseVisualStyleBackColor = true;
             this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
@@ -143,14 +123,14 @@ namespace LanvoNex
             this.pgCustomer.Location = new System.Drawing.Point(324, 12);
             this.pgCustomer.Name = "pgCustomer";
             this.pgCustomer.Size = new System.Drawing.Size(280, 289);
-            this.pgCustomer.TabIndex = 8;
+            this.pgCustomer.TabIndex = 6;
             // 
             // btnLog
             // 
             this.btnLog.Location = new System.Drawing.Point(324, 312);
             this.btnLog.Name = "btnLog";
             this.btnLog.Size = new System.Drawing.Size(100, 23);
-            this.btnLog.TabIndex = 9;
+            this.btnLog.TabIndex = 7;
             this.btnLog.Text = "Start Logging";
             this.btnLog.UseVisualStyleBackColor = true;
             this.btnLog.Click += new System.EventHandler(this.btnLog_Click);
@@ -160,7 +140,7 @@ namespace LanvoNex
             this.btnSaveReport.Location = new System.Drawing.Point(430, 312);
             this.btnSaveReport.Name = "btnSaveReport";
             this.btnSaveReport.Size = new System.Drawing.Size(100, 23);
-            this.btnSaveReport.TabIndex = 10;
+            this.btnSaveReport.TabIndex = 8;
             this.btnSaveReport.Text = "Save Report";
             this.btnSaveReport.UseVisualStyleBackColor = true;
             this.btnSaveReport.Click += new System.EventHandler(this.btnSaveReport_Click);
@@ -183,8 +163,6 @@ namespace LanvoNex
             this.Controls.Add(this.btnLog);
             this.Controls.Add(this.pgCustomer);
             this.Controls.Add(this.btnReset);
-            this.Controls.Add(this.lblTime);
-            this.Controls.Add(this.lblChgAh);
             this.Controls.Add(this.lblAh);
             this.Controls.Add(this.lvReadings);
             this.Controls.Add(this.btnOpen);
@@ -207,8 +185,6 @@ namespace LanvoNex
         private System.Windows.Forms.ColumnHeader colValue;
         private System.Windows.Forms.ColumnHeader colUnits;
         private System.Windows.Forms.Label lblAh;
-        private System.Windows.Forms.Label lblChgAh;
-        private System.Windows.Forms.Label lblTime;
         private System.Windows.Forms.Button btnReset;
         private System.Windows.Forms.PropertyGrid pgCustomer;
         private System.Windows.Forms.Button btnLog;

@@ -87,9 +87,8 @@ namespace LanvoNex
 
         private void showAh()
         {
-            lblAh.Text = "Ah: " + mDataLogger.Ah.ToString("0.000");
-            lblChgAh.Text = "Charge Ah: " + mDataLogger.ChgAh.ToString("0.000");
-            lblTime.Text = "Time: " + mDataLogger.time.ToString(@"hh\:mm\:ss");
+            lblAh.Text = "Ah: " + mDataLogger.Ah.ToString("0.000") + "\r\nCharge Ah: " + mDataLogger.ChgAh.ToString("0.000")
+                + "\r\nTime: " + mDataLogger.time.ToString(@"hh\:mm\:ss");
         }
 
         private void btnReset_Click(object sender, EventArgs e)
@@ -124,8 +123,7 @@ namespace LanvoNex
         {
             if (fileLogger.fileOpen)
             {
-                fileLogger.closeFile();
-                btnLog.Text = "Start Logging";
+                btnLog_Click(this, EventArgs.Empty);
             }
 
             using (StreamWriter sw = new StreamWriter(fileName))
