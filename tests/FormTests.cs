@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
@@ -100,6 +101,51 @@ namespace LanvoNex.Tests
             }
         }
 
+        [Fact]
+        public void pollPacketLeavesALostPortClosedForOpeningAgain()
+        {
+            int master, slave;
+            Assert.Equal(0, openpty(out master, out slave, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero));
+            OBPacketHandler handler = new OBPacketHandler();
+            handler.serPort.PortName = Marshal.PtrToStringAnsi(ttyname(slave));
+            handler.serPort.Open();
+            close(master);
+            close(slave);
+
+            int messages = 0;
+            using (System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer())
+            {
+                dismiss.Interval = 100;
+                dismiss.Tick += delegate
+                {
+                    foreach (Form box in new ArrayList(Application.OpenForms))
+                    {
+                        box.Close();
+                        messages++;
+                    }
+                };
+                dismiss.Start();
+                handler.pollPacket();
+                handler.pollPacket();
+            }
+            Assert.Equal(2, messages);
+            Assert.False(handler.serPort.IsOpen);
+
+            Assert.Equal(0, openpty(out master, out slave, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero));
+            handler.serPort.PortName = Marshal.PtrToStringAnsi(ttyname(slave));
+            handler.serPort.Open();
+            try
+            {
+                Assert.True(receives(handler, master, Packets.build(Packets.counts)));
+            }
+            finally
+            {
+                handler.serPort.Close();
+                close(master);
+                close(slave);
+            }
+        }
+
         static bool receives(OBPacketHandler handler, int master, int[] packet)
         {
             write(master, Packets.bytes(packet), (IntPtr)packet.Length);
@@ -117,7 +163,7 @@ namespace LanvoNex.Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                ((OBCustomer)find<PropertyGrid>(form, "pgCustomer").SelectedObject).Name = "Ann Rider";
+                ((OBCustomer)find<PropertyGrid>(form, "pgCustomer").SelectedObject).Name = "Ann & Bob <Rider>";
                 find<Button>(form, "btnLog").PerformClick();
                 fileLogger.outToFile(Packets.build(Packets.counts));
                 fileLogger.outToFile(Packets.build(other));
@@ -128,7 +174,7 @@ namespace LanvoNex.Tests
             string html = File.ReadAllText(report);
             File.Delete(report);
             Assert.False(fileLogger.fileOpen);
-            Assert.Matches(@"<th>Customer Name</th>\s*<td>Ann Rider</td>", html);
+            Assert.Matches(@"<th>Customer Name</th>\s*<td>Ann &amp; Bob &lt;Rider&gt;</td>", html);
             Assert.Matches(@"<th>Operator Name</th>\s*<td></td>", html);
             Assert.Matches(@"<th>Motor Temp \(C\)</th>", html);
             Assert.Matches(@"<td>-12.3</td>", html);

@@ -55,6 +55,7 @@ namespace LanvoNex.Tests
             logger.reset();
             logger.update(0, 0);
             Assert.Equal(0, logger.Ah);
+            Assert.Equal(0, logger.ChgAh);
         }
 
         [Fact]

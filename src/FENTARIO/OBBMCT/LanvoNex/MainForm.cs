@@ -51,16 +51,14 @@ namespace LanvoNex
 
         private void tmrPoll_Tick(object sender, EventArgs e)
         {
-            // stopped while polling, so that a lost port shows its messages once
-            tmrPoll.Stop();
             mPacketHandler.pollPacket();
-            if (mPacketHandler.serPort == null)
+            if (!mPacketHandler.serPort.IsOpen)
             {
+                // the port was lost while polling
+                tmrPoll.Stop();
                 btnOpen.Text = "Open";
-                btnOpen.Enabled = false;
                 return;
             }
-            tmrPoll.Start();
 
             if (mPacketHandler.NewPacket)
             {

@@ -48,6 +48,9 @@ namespace LanvoNex
 			m_Ah = 0;
 			m_AmpAcc = 0;
 			m_currentAmps = 0;
+			m_ChgAh = 0;
+			m_ChargeAmpAcc = 0;
+			m_currentChargeAmps = 0;
 		}
 		
 		public double amps

@@ -70,7 +70,7 @@ namespace LanvoNex
             }
             catch (Exception e)
             {
-                serPort = null;
+                serPort = new SerialPort();
                 MessageBox.Show(e.Message);
                 MessageBox.Show("Close Port Before Disconnecting USB Cable\n Save and Restart");
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 
 namespace LanvoNex
@@ -58,10 +59,10 @@ namespace LanvoNex
         {
             if (header)
             {
-                return WriteHtml("<th>" + str + "</th>\r\n");
+                return WriteHtml("<th>" + WebUtility.HtmlEncode(str) + "</th>\r\n");
             }
 
-            return WriteHtml("<td>" + str + "</td>\r\n");
+            return WriteHtml("<td>" + WebUtility.HtmlEncode(str) + "</td>\r\n");
         }
 
         private bool WriteHtml(string str)
