@@ -76,10 +76,8 @@ namespace LanvoNex.Tests
         public void pollPacketTakesOnlyAStarredPacketWithAGoodChecksum()
         {
             int master, slave;
-            Assert.Equal(0, openpty(out master, out slave, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero));
             OBPacketHandler handler = new OBPacketHandler();
-            handler.serPort.PortName = Marshal.PtrToStringAnsi(ttyname(slave));
-            handler.serPort.Open();
+            openOnPty(handler, out master, out slave);
             try
             {
                 int[] good = Packets.build(Packets.counts);
@@ -105,10 +103,8 @@ namespace LanvoNex.Tests
         public void pollPacketLeavesALostPortClosedForOpeningAgain()
         {
             int master, slave;
-            Assert.Equal(0, openpty(out master, out slave, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero));
             OBPacketHandler handler = new OBPacketHandler();
-            handler.serPort.PortName = Marshal.PtrToStringAnsi(ttyname(slave));
-            handler.serPort.Open();
+            openOnPty(handler, out master, out slave);
             close(master);
             close(slave);
 
@@ -131,9 +127,7 @@ namespace LanvoNex.Tests
             Assert.Equal(2, messages);
             Assert.False(handler.serPort.IsOpen);
 
-            Assert.Equal(0, openpty(out master, out slave, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero));
-            handler.serPort.PortName = Marshal.PtrToStringAnsi(ttyname(slave));
-            handler.serPort.Open();
+            openOnPty(handler, out master, out slave);
             try
             {
                 Assert.True(receives(handler, master, Packets.build(Packets.counts)));
@@ -144,6 +138,13 @@ namespace LanvoNex.Tests
                 close(master);
                 close(slave);
             }
+        }
+
+        static void openOnPty(OBPacketHandler handler, out int master, out int slave)
+        {
+            Assert.Equal(0, openpty(out master, out slave, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero));
+            handler.serPort.PortName = Marshal.PtrToStringAnsi(ttyname(slave));
+            handler.serPort.Open();
         }
 
         static bool receives(OBPacketHandler handler, int master, int[] packet)
