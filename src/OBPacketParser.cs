@@ -84,7 +84,7 @@ namespace LanvoNex
 
         public void parsePacket(int[] nPacket)
         {
-            int sra = 0;
+            int rawValue = 0;
 
 
 
@@ -92,14 +92,14 @@ namespace LanvoNex
             for (int j = 0; j < 9; j++) { //raw conversion 18 chars // 9 words
                 if (j == (int)sensorIndex.driverTempCounts || j == (int)sensorIndex.motorTempCounts || j == (int)sensorIndex.batteryTempCounts)
                 {
-                    sra = (Int16)(nPacket[2 + (2 * j)] * 256 + nPacket[2 + (2 * j) + 1]);
+                    rawValue = (Int16)(nPacket[2 + (2 * j)] * 256 + nPacket[2 + (2 * j) + 1]);
                 }
                 else
                 {
-                    sra = nPacket[2 + (2 * j)] * 256 + nPacket[2 + (2 * j + 1)];
+                    rawValue = nPacket[2 + (2 * j)] * 256 + nPacket[2 + (2 * j + 1)];
                 }
 
-                mData[j].updateValue(sra);    //temperature values are signed int16
+                mData[j].updateValue(rawValue);    //temperature values are signed int16
 
             }
 
